@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class charger : MonoBehaviour {
+
+	public bool charging;
+	public GameObject player;
+	public Vector3 chargeVector;
+	public int speed;
+	public Rigidbody2D myRigidBody2D;
+	// Use this for initialization
+	void Start () {
+		myRigidBody2D = GetComponent<Rigidbody2D>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (charging) {
+			// chargeVector is not normalised, so a charge that starts farther from the player is
+			// faster.
+			myRigidBody2D.velocity = chargeVector * speed * Time.deltaTime;
+			}
+		}
+
+	void OnCollisionEnter2D(Collider2D coll) {
+		if (coll.gameObject.name == "bullets" && !charging) {
+			charging = true;
+			// The charge aims at the player's position when hit.
+			chargeVector = player.transform.position - transform.position;
+			}
+		}
+}
