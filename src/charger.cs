@@ -21,8 +21,8 @@ public class charger : MonoBehaviour {
 			}
 		}
 
-	void OnCollisionEnter2D(Collider2D coll) {
-		if (coll.gameObject.name == "bullets" && !charging) {
+	void OnCollisionEnter2D(Collision2D coll) {
+		if (coll.gameObject.tag == "bullets" && !charging) {
 			charging = true;
 			// The charge aims at the player's position when hit.
 			chargeVector = player.transform.position - transform.position;

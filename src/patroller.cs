@@ -22,14 +22,13 @@ public class patroller : MonoBehaviour {
 	void Update ()
     {
         transform.position += direction * speed * Time.deltaTime;
-        // direction is not normalised, so the patroller slows as it nears the point.
-        direction = travelPoint[whichPoint].transform.position - transform.position;
-        // Index Length-1 resets to 0 right after being aimed at. With 3 points the index cycles 0,
-        // 1, 0.
-        if (whichPoint > travelPoint.Length-2)
+        // Past the last waypoint the index starts over, so with 3 points it cycles 0, 1, 2, 0.
+        if (whichPoint > travelPoint.Length-1)
         {
 			whichPoint = 0;
 		}
+        // direction is not normalised, so the patroller slows as it nears the point.
+        direction = travelPoint[whichPoint].transform.position - transform.position;
 	}
 	void OnTriggerEnter2D(Collider2D coll) {
 		if (coll.gameObject.tag == "point") {
