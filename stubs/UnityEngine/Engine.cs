@@ -37,13 +37,13 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject { get; }
-        public Collision2D(GameObject other) { gameObject = other; }
+        internal Collision2D(GameObject other) { gameObject = other; }
     }
 
     public class Collision
     {
         public GameObject gameObject { get; }
-        public Collision(GameObject other) { gameObject = other; }
+        internal Collision(GameObject other) { gameObject = other; }
     }
 
     public class Sprite : Object { }

@@ -60,7 +60,7 @@ namespace UnityEngine
             DestroyDue();
         }
 
-        /// <summary>A contact between two objects, reported as Unity's physics would.</summary>
+        /// <summary>A contact between two objects, reported as Unity's physics would; what it destroys is gone at once.</summary>
         public static void Touch(GameObject a, GameObject b)
         {
             Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
