@@ -16,10 +16,12 @@ public static class Program
         Run(Console.In);
     }
 
+    static bool Ended => Host.quit || Host.levelLoaded != null;
+
     /// <summary>Runs commands until the input ends, the game quits or a level is loaded.</summary>
     public static void Run(TextReader input)
     {
-        for (string line; !Host.quit && Host.levelLoaded == null && (line = input.ReadLine()) != null;)
+        for (string line; !Ended && (line = input.ReadLine()) != null;)
         {
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
@@ -38,7 +40,7 @@ public static class Program
                 Host.Hold(keys.Select(k => k.Value).ToArray());
                 return true;
             case "frames" when words.Length == 2 && int.TryParse(words[1], out var n) && n >= 0:
-                for (int i = 0; i < n && !Host.quit && Host.levelLoaded == null; i++) Host.Frame();
+                for (int i = 0; i < n && !Ended; i++) Host.Frame();
                 return true;
             case "touch" when words.Length == 3 && objects.All(o => o != null):
                 Host.Touch(objects[0], objects[1]);

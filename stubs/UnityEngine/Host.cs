@@ -55,7 +55,7 @@ namespace UnityEngine
             foreach (var routine in routines.ToList())
                 if (!routine.owner.alive) routines.Remove(routine);
                 else if (frame > routine.frame && time - routine.at >= routine.wait - 1e-6) Step(routine);
-            foreach (var body in objects.SelectMany(g => g.components).OfType<Rigidbody2D>().ToList())
+            foreach (var body in Live<Rigidbody2D>().ToList())
                 body.transform.position += (Vector3)body.velocity * Time.deltaTime;
             DestroyDue();
         }
@@ -155,6 +155,9 @@ namespace UnityEngine
             foreach (var child in g.transform.children.ToList()) Remove(child.gameObject);
         }
 
-        static List<MonoBehaviour> Scripts() => objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+        /// <summary>The components of type T on the live objects of the scene, in scene order.</summary>
+        internal static IEnumerable<T> Live<T>() => objects.SelectMany(g => g.components).OfType<T>();
+
+        static List<MonoBehaviour> Scripts() => Live<MonoBehaviour>().ToList();
     }
 }

@@ -19,8 +19,7 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Destroy(obj, 0);
         public static void Destroy(Object obj, float t) => Host.Destroy(obj, t);
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            Host.objects.SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Host.Live<T>().FirstOrDefault();
 
         /// <summary>Clones the original's game object with its children and components, into the scene.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
