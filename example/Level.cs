@@ -113,7 +113,7 @@ public static class Level
         var bull = Body(Make("bull", 10, -5), rigidbody: true);
         var charge = bull.AddComponent<charger>();
         charge.player = player;
-        charge.speed = 50;
+        charge.speed = 1;
         Body(Make("bullTrigger", 10, -2), trigger: true).AddComponent<bullTrigger>().bull = bull;
 
         var enemyBullet = Body(Prefab("enemyBullet"));

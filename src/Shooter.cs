@@ -46,9 +46,11 @@ public class Shooter : MonoBehaviour {
         if (weaponActivated == 1)
         {
             weapon = weaponOne;
-            // Only weapon one plays a sound. It plays on every frame Space is held, even while
-            // cooling down.
-            audio.playSound(0);
+            // Only weapon one plays a sound, and only when a shot leaves.
+            if (fireRate <= 0)
+            {
+                audio.playSound(0);
+            }
         }
         else if (weaponActivated == 2)
         {

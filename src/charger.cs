@@ -17,7 +17,7 @@ public class charger : MonoBehaviour {
 		if (charging) {
 			// chargeVector is not normalised, so a charge that starts farther from the player is
 			// faster.
-			myRigidBody2D.velocity = chargeVector * speed * Time.deltaTime;
+			myRigidBody2D.velocity = chargeVector * speed;
 			}
 		}
 

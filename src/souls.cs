@@ -19,7 +19,7 @@ public class souls : MonoBehaviour {
 
 
 	void OnTriggerEnter2D(Collider2D coll) {
-		if (coll.gameObject.name == "player") {
+		if (coll.gameObject.name == "player" && !collected) {
 			// The score is added on first touch; the soul then drifts to the player and vanishes
 			// on its next collision.
 			coll.gameObject.GetComponent<healthAndDamage>().Souls += 100;
