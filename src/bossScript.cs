@@ -74,17 +74,17 @@ public class bossScript : MonoBehaviour
         // The offset is not normalized, so shot speed grows with distance: a player 4 units away
         // gives velocity 12.
         direction = player.transform.position - transform.position;
-        GameObject bullet = Instantiate(enemybullet, firePoint.position, Head.transform.rotation) as GameObject;
+        GameObject bullet = Instantiate(enemybullet, firePoint.position, Head.transform.rotation);
         Destroy(bullet, 5f);
         bullet.GetComponent<Rigidbody2D>().velocity = direction * 3;
         yield return new WaitForSeconds(1);
         direction = player.transform.position - transform.position;
-        GameObject bullet1 = Instantiate(enemybullet, firePoint.position, Head.transform.rotation) as GameObject;
+        GameObject bullet1 = Instantiate(enemybullet, firePoint.position, Head.transform.rotation);
         bullet1.GetComponent<Rigidbody2D>().velocity = direction * 3;
         Destroy(bullet1, 5f);
         yield return new WaitForSeconds(1);
         direction = player.transform.position - transform.position;
-        GameObject bullet2 = Instantiate(enemybullet, firePoint.position, Head.transform.rotation) as GameObject;
+        GameObject bullet2 = Instantiate(enemybullet, firePoint.position, Head.transform.rotation);
         bullet2.GetComponent<Rigidbody2D>().velocity = direction * 3;
         Destroy(bullet2, 5f);
         yield return new WaitForSeconds(1);

@@ -32,12 +32,11 @@ public class takeDamage : MonoBehaviour {
     }
 
 	void Die() {
-        Quaternion rotation = Quaternion.Euler(0, 0, 0);
         // Int Random.Range excludes the top, so the count is drawn once, 1 to 4.
         int count = Random.Range(1,5);
         for(int i = 0; i < count; i++)
         {
-            GameObject myHeart = Instantiate(souls, transform.position, transform.rotation) as GameObject;
+            GameObject myHeart = Instantiate(souls, transform.position, transform.rotation);
             // Each soul is flung with an integer velocity from -5 to 4 per axis.
             myHeart.GetComponent<Rigidbody2D>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(-5, 5), 0);
         }

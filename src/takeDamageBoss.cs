@@ -34,7 +34,6 @@ public class takeDamageBoss : MonoBehaviour {
 	}
 
 	void Die() {
-        Quaternion rotation = Quaternion.Euler(0, 0, 0);
         // The boss is hidden and turned into a trigger rather than destroyed, so the object and
         // dead remain.
         GetComponent<SpriteRenderer>().color = new Color(0f, 0f, 0f, 0f);

@@ -55,8 +55,7 @@ public class turret : MonoBehaviour {
 
         if (weaponActivated == 1 && fireRate <= 0)
         {
-            Transform myBullet = Instantiate(weaponOne, firePoint.transform.position, transform.rotation) as Transform;
-            GameObject bullet = myBullet.gameObject;
+            Transform myBullet = Instantiate(weaponOne, firePoint.transform.position, transform.rotation);
             // One shot per second.
             fireRate = 1f;
             myBullet.GetComponent<enemyBullet>().direction = direction;
