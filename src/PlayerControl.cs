@@ -13,8 +13,8 @@ public class PlayerControl : MonoBehaviour {
     public float moveSpeed;
     public int direction; 
     private int lastDirection;
-    private float xPos;
-    private float yPos;
+    private float xVelocity;
+    private float yVelocity;
     public Animator anim;
 
     private bool faceRight;
@@ -44,8 +44,8 @@ public class PlayerControl : MonoBehaviour {
 
         // Velocity is rebuilt from zero every frame, so releasing all keys stops the player at
         // once.
-        xPos = 0f;
-        yPos = 0f;
+        xVelocity = 0f;
+        yVelocity = 0f;
 
         // Diagonal pairs are tested before single keys; checked the other way round, a diagonal
         // would match a single arrow first.
@@ -56,10 +56,10 @@ public class PlayerControl : MonoBehaviour {
             // idle.
             direction = 1;
             lastDirection = direction;
-            yPos += moveSpeed;
+            yVelocity += moveSpeed;
             // Diagonals add moveSpeed on both axes, so diagonal speed is about 1.41 times
             // moveSpeed.
-            xPos -= moveSpeed;
+            xVelocity -= moveSpeed;
 
 
         } else if (Input.GetKey(KeyCode.LeftArrow) && Input.GetKey(KeyCode.DownArrow)) { //left down diagonal movement
@@ -67,8 +67,8 @@ public class PlayerControl : MonoBehaviour {
             firePoint.transform.position = new Vector2(transform.position.x - offSet, transform.position.y - offSet);
             direction = 5;
             lastDirection = direction;
-            yPos -= moveSpeed;
-            xPos -= moveSpeed;
+            yVelocity -= moveSpeed;
+            xVelocity -= moveSpeed;
 
 
         } else if (Input.GetKey(KeyCode.RightArrow) && Input.GetKey(KeyCode.DownArrow)) { //right down diagonal movement
@@ -76,8 +76,8 @@ public class PlayerControl : MonoBehaviour {
             firePoint.transform.position = new Vector2(transform.position.x + offSet, transform.position.y - offSet);
             direction = 5;
             lastDirection = direction;
-            yPos -= moveSpeed;
-            xPos += moveSpeed;
+            yVelocity -= moveSpeed;
+            xVelocity += moveSpeed;
 
 
         } else if (Input.GetKey(KeyCode.RightArrow) && Input.GetKey(KeyCode.UpArrow)) { //right up diagonal movement
@@ -85,8 +85,8 @@ public class PlayerControl : MonoBehaviour {
             firePoint.transform.position = new Vector2(transform.position.x + offSet, transform.position.y + offSet);
             direction = 1;
             lastDirection = direction;
-            yPos += moveSpeed;
-            xPos += moveSpeed;
+            yVelocity += moveSpeed;
+            xVelocity += moveSpeed;
 
 
         } else if (Input.GetKey(KeyCode.UpArrow)) { //up movement
@@ -94,7 +94,7 @@ public class PlayerControl : MonoBehaviour {
             firePoint.transform.position = new Vector2(transform.position.x, transform.position.y + offSet);
             direction = 1;
             lastDirection = direction;
-            yPos += moveSpeed;
+            yVelocity += moveSpeed;
 
 
         }else if (Input.GetKey(KeyCode.DownArrow)) { //down movement
@@ -102,7 +102,7 @@ public class PlayerControl : MonoBehaviour {
             firePoint.transform.position = new Vector2(transform.position.x, transform.position.y - offSet);
             direction = 5;
             lastDirection = direction;
-            yPos -= moveSpeed;
+            yVelocity -= moveSpeed;
 
 
         }else if (Input.GetKey(KeyCode.LeftArrow)) { //left movement
@@ -110,7 +110,7 @@ public class PlayerControl : MonoBehaviour {
             firePoint.transform.position = new Vector2(transform.position.x - offSet, transform.position.y);
             direction = 7;
             lastDirection = direction;
-            xPos -= moveSpeed;
+            xVelocity -= moveSpeed;
             // Only pure left or right movement flips the sprite; diagonals keep the current
             // facing.
             if (faceRight)
@@ -121,7 +121,7 @@ public class PlayerControl : MonoBehaviour {
             firePoint.transform.position = new Vector2(transform.position.x + offSet, transform.position.y);
             direction = 7;
             lastDirection = direction;
-            xPos += moveSpeed;
+            xVelocity += moveSpeed;
             if (!faceRight)
                 Flip();
 
@@ -134,7 +134,7 @@ public class PlayerControl : MonoBehaviour {
         }
 
         // With moveSpeed 5, up and right together gives a velocity of (5, 5).
-        rigid.velocity = new Vector2(xPos, yPos);
+        rigid.velocity = new Vector2(xVelocity, yVelocity);
     }
 
     /// <summary>

@@ -24,13 +24,13 @@ public class chests : MonoBehaviour {
 			// Apples and then souls spawn at the chest, each flung at an integer velocity from -5
 			// to 4 per axis. A count of 0 spawns none.
 			for(int i = 0; i < apples; i++) {
-			GameObject Apples = Instantiate(healing, transform.position, transform.rotation);
-			Apples.GetComponent<Rigidbody2D>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(-5, 5), 0);
+			GameObject apple = Instantiate(healing, transform.position, transform.rotation);
+			apple.GetComponent<Rigidbody2D>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(-5, 5), 0);
 			}
 		
 		for(int i = 0; i < souls; i++) {
-        GameObject Fire = Instantiate(fire, transform.position, transform.rotation);
-			Fire.GetComponent<Rigidbody2D>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(-5, 5), 0);
+        GameObject soul = Instantiate(fire, transform.position, transform.rotation);
+			soul.GetComponent<Rigidbody2D>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(-5, 5), 0);
 		}
 
         // The chest is removed so it opens only once.

@@ -36,9 +36,9 @@ public class takeDamage : MonoBehaviour {
         int count = Random.Range(1,5);
         for(int i = 0; i < count; i++)
         {
-            GameObject myHeart = Instantiate(souls, transform.position, transform.rotation);
+            GameObject soul = Instantiate(souls, transform.position, transform.rotation);
             // Each soul is flung with an integer velocity from -5 to 4 per axis.
-            myHeart.GetComponent<Rigidbody2D>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(-5, 5), 0);
+            soul.GetComponent<Rigidbody2D>().velocity = new Vector3(Random.Range(-5, 5), Random.Range(-5, 5), 0);
         }
 
         Destroy(gameObject);
