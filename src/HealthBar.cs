@@ -17,8 +17,8 @@ public class HealthBar : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Divided by a fixed 100, so 75 hit points fill 0.75 of the image.
-        health = healthAndDamage.hitPoints/100f;
+        // Divided by MaxHealth, 100, so 75 hit points fill 0.75 of the image.
+        health = healthAndDamage.hitPoints/DeathCount.MaxHealth;
         healthbar.fillAmount = health;
     }
 }
