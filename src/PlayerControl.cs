@@ -35,8 +35,8 @@ public class PlayerControl : MonoBehaviour {
 	void Update () {
         Move();
 
-        // The animator gets lastDirection, not direction, so the idle frame keeps facing the way
-        // the player last moved.
+        // The animator gets lastDirection, not direction, so the first idle frame still shows the
+        // last move code and the next one shows 0.
         anim.SetInteger("Direction", lastDirection);
 	}
 
